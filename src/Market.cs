@@ -35,9 +35,9 @@ public class Market : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		for (int i = 0; i < GameObject.Find ("Envanter").transform.childCount; i++) {
-			// The focused item is the one at x == 0 with local y in [0, 1). It is drawn at 0.6
-			// scale, and the checks below find it by that exact scale.
-			if (GameObject.Find ("ID" + i).transform.localPosition.y >= 0 && GameObject.Find ("ID" + i).transform.localPosition.y < 1
+			// The focused item is the one at x == 0 with local y in (-1, 1), whatever the float
+			// rounding. It is drawn at 0.6 scale, and the checks below find it by that exact scale.
+			if (GameObject.Find ("ID" + i).transform.localPosition.y > -1 && GameObject.Find ("ID" + i).transform.localPosition.y < 1
 				&& GameObject.Find ("ID" + i).transform.localPosition.x == 0) {
 				GameObject.Find ("ID" + i).transform.localScale = new Vector3 (0.6f, 0.6f, 0);
 			} else
