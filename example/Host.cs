@@ -65,9 +65,11 @@ public static class Host {
 		foreach (var g in GameObject.scene)
 			if (g.activeInHierarchy)
 				g.SendMessage ("Update");
-		foreach (var g in GameObject.scene)
-			if (g.activeInHierarchy && g.GetComponent<Rigidbody2D> () != null)
-				g.transform.Rotate (0, 0, g.GetComponent<Rigidbody2D> ().angularVelocity / 60);
+		foreach (var g in GameObject.scene) {
+			var body = g.GetComponent<Rigidbody2D> ();
+			if (body != null && g.activeInHierarchy)
+				g.transform.Rotate (0, 0, body.angularVelocity / 60);
+		}
 	}
 
 	static GameObject Press (string name) {
