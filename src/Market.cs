@@ -6,28 +6,28 @@ public class Market : MonoBehaviour {
 	/// <summary>
 	/// Prices are indexed like the "ID"+i shop items and the "CID"+i wheels.
 	/// </summary>
-	int[] ID = new int[15];
+	int[] Fiyat = new int[15];
 
 	void Start () {
 		// EnUst and EnAlt are the indexes of the items parked at the top and bottom ends. They are
 		// reset on every load.
 		PlayerPrefs.SetInt ("EnUst" , 0);
 		PlayerPrefs.SetInt ("EnAlt" , 6);
-		ID [0] = 0;
-		ID [1] = 200;
-		ID [2] = 500;
-		ID [3] = 1000;
-		ID [4] = 1234;
-		ID [5] = 3200;
-		ID [6] = 4321;
-		ID [7] = 6321;
-		ID [8] = 8421;
-		ID [9] = 9876;
-		ID [10] = 10001;
-		ID [11] = 11111;
-		ID [12] = 11700;
-		ID [13] = 13200;
-		ID [14] = 14500;
+		Fiyat [0] = 0;
+		Fiyat [1] = 200;
+		Fiyat [2] = 500;
+		Fiyat [3] = 1000;
+		Fiyat [4] = 1234;
+		Fiyat [5] = 3200;
+		Fiyat [6] = 4321;
+		Fiyat [7] = 6321;
+		Fiyat [8] = 8421;
+		Fiyat [9] = 9876;
+		Fiyat [10] = 10001;
+		Fiyat [11] = 11111;
+		Fiyat [12] = 11700;
+		Fiyat [13] = 13200;
+		Fiyat [14] = 14500;
 
 	}
 
@@ -49,7 +49,7 @@ public class Market : MonoBehaviour {
 					// A stored value of 1 means the item is owned, so the label shows "USE"
 					// instead of the price.
 					if (PlayerPrefs.GetInt ("ID" + i) != 1) {
-						GameObject.Find ("KacParaT").GetComponent<TextMesh> ().text = ID [i].ToString ();
+						GameObject.Find ("KacParaT").GetComponent<TextMesh> ().text = Fiyat [i].ToString ();
 						break;
 					}
 					else GameObject.Find ("KacParaT").GetComponent<TextMesh>().text="USE";
@@ -102,11 +102,11 @@ public class Market : MonoBehaviour {
 				if (GameObject.Find ("Envanter").transform.FindChild ("ID" + i).transform.localScale.x == 0.6f) {
 					if (PlayerPrefs.GetInt ("ID" + i) != 1) {
 						// Points must be strictly greater than the price. Equal points do not buy.
-						if (PlayerPrefs.GetInt ("Puan") > ID [i]) {
-							PlayerPrefs.SetInt ("Puan" , PlayerPrefs.GetInt ("Puan") - ID [i]);
+						if (PlayerPrefs.GetInt ("Puan") > Fiyat [i]) {
+							PlayerPrefs.SetInt ("Puan" , PlayerPrefs.GetInt ("Puan") - Fiyat [i]);
 							PlayerPrefs.SetInt ("ID" + i, 1);
 						}
-						GameObject.Find ("KacParaT").GetComponent<TextMesh> ().text = ID [i].ToString ();
+						GameObject.Find ("KacParaT").GetComponent<TextMesh> ().text = Fiyat [i].ToString ();
 						break;
 					}
 					else {
